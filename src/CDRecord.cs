@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Torrimex.Obdatra.Common.UI;
 using Torrimex.Toolkit.LanguageTranslation;
-using Torrimex.Toolkit.Utilities;
 
 namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
 {
