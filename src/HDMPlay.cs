@@ -222,9 +222,9 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
             _trackTimer = new Timer();
-            // Ticks once a second; no Tick handler is attached here, so the owner must hook it to
-            // advance the position.
+            // Ticks once a second, advancing the position while the marker runs.
             _trackTimer.Interval = 1000;
+            _trackTimer.Tick += new EventHandler(_trackTimer_Tick);
             _tracksGrid.Visible = true;
             _tracksGrid.MultiSelect = false;
             _tracksGrid.RowSelected += new Torrimex.Obdatra.Common.UI.GridRowClickedEventHandler(_tracksGrid_RowSelected);
@@ -375,6 +375,15 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
         }
 
 
+        private void _trackTimer_Tick(object sender, EventArgs e)
+        {
+            // A paused or stopped marker holds its position.
+            if (trackProgressionMarker1.Enabled)
+            {
+                _currentTrackPosition += _trackTimer.Interval / 1000.0;
+                SetTrackProgressionMarker();
+            }
+        }
         #endregion
 
         #region METHODS

@@ -129,6 +129,28 @@ public class HDMPlayTests
         Assert.Equal(3, finished);
     }
 
+    [Fact]
+    public void TheMarkerFollowsTheTrackSecondBySecond()
+    {
+        HDMPlay play = new HDMPlay();
+        play.DisplayHeaderInformation("A", "B", "C", "", "", "", 10);
+        Ui.Pump(2.5);
+        int value = play.trackProgressionMarker1.Value;
+        Assert.InRange(value, 10, 30);
+
+        play.PauseTrackProgressMarker();
+        Ui.Pump(1.5);
+        play.SetTrackProgressionMarker(90);
+        Assert.Equal(value, play.trackProgressionMarker1.Value);
+
+        play.RestartTrackProgressMarker();
+        Ui.Pump(1.5);
+        Assert.True(play.trackProgressionMarker1.Value > value);
+
+        play.StopTrackProgressMarker();
+        Assert.Equal(0, play.trackProgressionMarker1.Value);
+    }
+
     static HDMPlay LaidOut(bool smallScreenWidth, bool smallScreenHeight)
     {
         HDMPlay play = new HDMPlay();
