@@ -39,17 +39,18 @@ namespace Torrimex.Obdatra.Common.UI
             set { _buttonEdit.Text = value; }
         }
         /// <summary>
-        /// Fractions of the control's width; the button takes what the two leave.
+        /// Fractions of the control's width, read when it is resized; the button takes what the
+        /// two leave.
         /// </summary>
         public float TitleWidth
         {
             get { return _titleWidth; }
-            set { _titleWidth = value; OnResize(EventArgs.Empty); }
+            set { _titleWidth = value; }
         }
         public float ContentWidth
         {
             get { return _contentWidth; }
-            set { _contentWidth = value; OnResize(EventArgs.Empty); }
+            set { _contentWidth = value; }
         }
         /// <summary>
         /// Most characters the edit form takes; 0 sets no limit, as a TextBox takes it.
