@@ -330,16 +330,16 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
                 trackProgressionMarker1.Visible = true;
                 // The three header rows share the art height; for a 496 px height, (248 - 50) / 3
                 // = 66 px each.
-                int rowheigth = ((this.Height / 2) - 50) / 3;
+                int rowHeight = ((this.Height / 2) - 50) / 3;
                 _pictureBoxAlbumArt.Location = new Point(0, 0); _pictureBoxAlbumArt.Size = new Size(this.Width / 3, (this.Height / 2) - 50);
                 // Headers take a sixth of the width and values half, so art (1/3) + 1/6 + 1/2
                 // fills the width.
-                _labelAlbumHeader.Location = new Point(_pictureBoxAlbumArt.Right, 0); _labelAlbumHeader.Size = new Size(this.Width / 6, rowheigth);
-                _labelArtistHeader.Location = new Point(_labelAlbumHeader.Left, _labelAlbumHeader.Bottom); _labelArtistHeader.Size = new Size(this.Width / 6, rowheigth); 
-                _labelGenreHeader.Location = new Point(_labelArtistHeader.Left, _labelArtistHeader.Bottom); _labelGenreHeader.Size = new Size(this.Width / 6, rowheigth);
-                _lblAlbum.Location = new Point(_labelAlbumHeader.Right, _labelAlbumHeader.Top); _lblAlbum.Size = new Size(this.Width / 2, rowheigth);
-                _lblArtist.Location = new Point(_labelArtistHeader.Right, _labelArtistHeader.Top); _lblArtist.Size = new Size(this.Width / 2, rowheigth);
-                _lblGenre.Location = new Point(_labelGenreHeader.Right, _labelGenreHeader.Top); _lblGenre.Size = new Size(this.Width / 2, rowheigth);
+                _labelAlbumHeader.Location = new Point(_pictureBoxAlbumArt.Right, 0); _labelAlbumHeader.Size = new Size(this.Width / 6, rowHeight);
+                _labelArtistHeader.Location = new Point(_labelAlbumHeader.Left, _labelAlbumHeader.Bottom); _labelArtistHeader.Size = new Size(this.Width / 6, rowHeight); 
+                _labelGenreHeader.Location = new Point(_labelArtistHeader.Left, _labelArtistHeader.Bottom); _labelGenreHeader.Size = new Size(this.Width / 6, rowHeight);
+                _lblAlbum.Location = new Point(_labelAlbumHeader.Right, _labelAlbumHeader.Top); _lblAlbum.Size = new Size(this.Width / 2, rowHeight);
+                _lblArtist.Location = new Point(_labelArtistHeader.Right, _labelArtistHeader.Top); _lblArtist.Size = new Size(this.Width / 2, rowHeight);
+                _lblGenre.Location = new Point(_labelGenreHeader.Right, _labelGenreHeader.Top); _lblGenre.Size = new Size(this.Width / 2, rowHeight);
                 float[] gridCol = new float[] { 0.2f, 0.6f, 0.2f };
                 _tracksGrid.Initialise(3, 50, gridCol);
                 
