@@ -443,14 +443,14 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
                 {
                     // Only the current row counts as played, and every other row, before or after
                     // it, is left to play.
-                    int playedTracks = _tracksGrid.CurrentSelectedRowIndex;
-                    int unplayedTracks = _tracksGrid.RowCount - playedTracks;
+                    int currentTrack = _tracksGrid.CurrentSelectedRowIndex;
+                    int unplayedTracks = _tracksGrid.RowCount - currentTrack;
                     _playedTracks = new ArrayList(1);
                     _unplayedTracks = new ArrayList(unplayedTracks);
-                    _playedTracks.Add(playedTracks);
+                    _playedTracks.Add(currentTrack);
                     for (int i = 0; i < _tracksGrid.RowCount; i++)
                     {
-                        if (i != playedTracks)
+                        if (i != currentTrack)
                             _unplayedTracks.Add(i);
                     } 
                 }                    
