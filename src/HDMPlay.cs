@@ -317,7 +317,7 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
                 // 496.
                 _pictureBoxAlbumArt.Location = new Point(0, 0); _pictureBoxAlbumArt.Size = new Size(this.Width, (this.Height / 2) - 50);
                 float[] gridCol = new float[] { 0.2f, 0.6f, 0.2f };
-                // Three columns at 20%, 60% and 20% of the width, with 50 as the second argument.
+                // Three columns at 20%, 60% and 20% of the width, in rows 50 px high.
                 _tracksGrid.Initialise(3, 50, gridCol);
                 _tracksGrid.Location = new Point(0, _pictureBoxAlbumArt.Bottom); _tracksGrid.Size = new Size(this.Width, this.Height / 2);
                              
