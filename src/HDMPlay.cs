@@ -592,15 +592,21 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
             _tracksGrid.ScrollToRowIndex(_tracksGrid.CurrentSelectedRowIndex);
         }        
         /// <summary>
-        /// Throws if the grid has no rows, because the random draw then indexes an empty list.
+        /// Selects nothing if the grid has no rows.
         /// </summary>
         public void StartTracks()
         {
             if (_shuffle)//depends if we are using shuffle or not 
             {
                 // Shuffling builds its lists from the grid's current row, so that row stays played
-                // and is never the first track drawn.
+                // and is not the first track drawn unless it is the only one.
                 ShuffleTracks(true, false);
+                // A single track leaves nothing unplayed, so the current row is drawn again.
+                if (_unplayedTracks.Count == 0)
+                {
+                    _unplayedTracks.AddRange(_playedTracks);
+                    _playedTracks.Clear();
+                }
                 _previous = _playedTracks.Count;
                 Random ranNum = new Random();
                 int track = ranNum.Next(0, _unplayedTracks.Count);

@@ -127,6 +127,14 @@ public class HDMPlayTests
         play.PlayNext(false);
         Assert.Equal(new[] { 3, 4 }, tracks.OrderBy(t => t));
         Assert.Equal(3, finished);
+
+        HDMPlay single = Player(1, tracks);
+        single.AlbumFinished += delegate { finished++; };
+        single.StartTracks();
+        single.ShuffleTracks(true, false);
+        single.StartTracks();
+        single.PlayNext(false);
+        Assert.Equal(4, finished);
     }
 
     [Fact]
