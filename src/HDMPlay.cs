@@ -156,7 +156,12 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
                 }
                 // Keeps the old picture if even the default image cannot be loaded.
                 if (image != null)
+                {
+                    Image old = _pictureBoxAlbumArt.Image;
                     _pictureBoxAlbumArt.Image = image;
+                    if (old != null)
+                        old.Dispose();
+                }
             }
         }             
 
@@ -501,7 +506,12 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
                 image = ImageLoader.IL.GetBitmap(_imagePathBase + ".Entertainment.DefaultImageLarge.jpg");
             }
             if (image != null)
+            {
+                Image old = _pictureBoxAlbumArt.Image;
                 _pictureBoxAlbumArt.Image = image;
+                if (old != null)
+                    old.Dispose();
+            }
         }
 
         public void PlayNext(bool automatic)
