@@ -295,6 +295,7 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
 				{
 					components.Dispose();
 				}
+				_trackTimer.Dispose();
 			}
 			base.Dispose( disposing );
 		}
