@@ -303,7 +303,7 @@ namespace Torrimex.Obdatra.Applications.Entertainment.EntertainmentControls
         #region OVERRIDES
         protected override void OnResize(EventArgs e)
         {
-           
+            base.OnResize(e);
             // Small height shows only the cover art across the whole pane; it takes precedence
             // over small width.
             if (_smallScreenHeight)
